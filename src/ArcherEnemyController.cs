@@ -55,7 +55,7 @@ public class ArcherEnemyController : MonoBehaviour {
 		distance = Vector3.Distance(transform.position, target.transform.position);
 		// The alive flag makes the death branch run once; without it the kill count would rise
 		// every frame.
-		if(health.fillAmount <= 0.0f && alive == true) //if enemy got killed
+		if(health.fillAmount <= 0.001f && alive == true) //if enemy got killed
 		{
 			animator.SetBool("Died", true);
 			foreach (BoxCollider a in abc){ a.enabled = false; }
@@ -78,11 +78,9 @@ public class ArcherEnemyController : MonoBehaviour {
 				if(alertRange == saveRange){ alertRange += dangerZone; }	//only add this the first time
 				animator.SetBool("Alert",true);
 				alert = true;
-				// Every time alert goes from false to true, another repeating Shoot schedule is
-				// started and none are cancelled, so repeated alerts stack up shots.
 				InvokeRepeating("Shoot", firstShootTime, ShootInterval);//Shoot function will repeat at every ShootInterval seconds.
 			}
-			else if(distance > alertRange){ alert = false; animator.SetBool("Alert",false); }
+			else if(distance > alertRange){ alert = false; animator.SetBool("Alert",false); CancelInvoke("Shoot"); }
 			if(alive == true){ //if enemy is alive
 				
 				transform.LookAt(target.transform);		//Turn it towards the target

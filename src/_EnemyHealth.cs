@@ -26,7 +26,7 @@ public class _EnemyHealth : MonoBehaviour {
 	void Update () {
 	
 	// The health image may be missing, so every access checks it first.
-	if(health && health.fillAmount<=0 && !dead) //if enemy got killed
+	if(health && health.fillAmount<=0.001f && !dead) //if enemy got killed
 		{
 			dead = true;
 			foreach (BoxCollider a in Inner){ a.enabled = false; }
