@@ -30,7 +30,7 @@ float distance;
 		player = GameObject.Find("_Ninja 6");
 		distance = Vector3.Distance (transform.position,player.transform.position);
 		
-		if(health.fillAmount<=0 && !dead) //if enemy got killed
+		if(health.fillAmount<=0.001f && !dead) //if enemy got killed
 		{
 			dead = true;
 			Agent.Stop();
