@@ -34,12 +34,12 @@ public class ArcherEnemyController : MonoBehaviour {
 	
 	public BoxCollider InnerBox;			//enemy inner collider
 	
-	BoxCollider[] abc;	//to get reference of all its colliders
+	BoxCollider[] colliders;	//to get reference of all its colliders
 
 	// Use this for initialization
 	void Start () {
 		source =  GameObject.FindGameObjectWithTag("MainCamera").GetComponent<AudioSource>();
-		abc = gameObject.GetComponentsInChildren<BoxCollider>();
+		colliders = gameObject.GetComponentsInChildren<BoxCollider>();
 		// A zero in the inspector counts as unset, so a range or power of exactly 0 can never be
 		// used; it becomes 10 or 100.
 		if(alertRange == 0.0f){ alertRange = 10.0f; }
@@ -58,7 +58,7 @@ public class ArcherEnemyController : MonoBehaviour {
 		if(health.fillAmount <= 0.001f && alive == true) //if enemy got killed
 		{
 			animator.SetBool("Died", true);
-			foreach (BoxCollider a in abc){ a.enabled = false; }
+			foreach (BoxCollider a in colliders){ a.enabled = false; }
 			// Enemy kills are counted globally, and gates compare this count to exact values.
 			GameConstants.EnemyCount+=1;
 			GetComponent<bl_MiniMapItem>().enabled=false;
@@ -105,11 +105,11 @@ public class ArcherEnemyController : MonoBehaviour {
 	void Shoot(){
 		if(alive == true){
 			animator.SetTrigger("Shoot");
-			GameObject shoot_sound = (GameObject)Instantiate(arrows);
-			shoot_sound.transform.position = ejectionPoint.position;
-			shoot_sound.transform.LookAt(target);
+			GameObject arrow = (GameObject)Instantiate(arrows);
+			arrow.transform.position = ejectionPoint.position;
+			arrow.transform.LookAt(target);
 			// Impulse of 15 along the line from the ejection point toward the target.
-			shoot_sound.GetComponent<Rigidbody>().AddForce(shoot_sound.transform.forward * 15f, ForceMode.Impulse);
+			arrow.GetComponent<Rigidbody>().AddForce(arrow.transform.forward * 15f, ForceMode.Impulse);
 		}
 	}
 	

@@ -6,11 +6,11 @@ using UnityEngine;
 public class _Checkpoint : MonoBehaviour {
 	
 	_GPManager gpmngr;
-	bool one;
+	bool completed;
 	
 	// Use this for initialization
 	void Start () {
-		one = false;
+		completed = false;
 		// Needs an object named "GameManager" carrying _GPManager in the scene.
 		gpmngr = GameObject.Find("GameManager").GetComponent<_GPManager>();
 	}
@@ -21,9 +21,9 @@ public class _Checkpoint : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter(Collider c){
-		if(c.CompareTag("Player") && one == false) 
+		if(c.CompareTag("Player") && completed == false) 
         {
-		one = true;
+		completed = true;
 		Debug.Log(" Complete called");
 		gpmngr.LevelComplete();
         }

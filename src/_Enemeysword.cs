@@ -16,12 +16,12 @@ float distance;
 	public Animation anim;
 	private UnityEngine.AI.NavMeshAgent Agent;
 	private bool dead;
-	BoxCollider[] abc;
+	BoxCollider[] colliders;
 	// Use this for initialization
 	void Start () {
 		source =  GameObject.FindGameObjectWithTag("MainCamera").GetComponent<AudioSource>();
 		Agent = GetComponent<UnityEngine.AI.NavMeshAgent>();
-		abc = gameObject.GetComponentsInChildren<BoxCollider>();
+		colliders = gameObject.GetComponentsInChildren<BoxCollider>();
 	}
 	
 	// Update is called once per frame
@@ -34,7 +34,7 @@ float distance;
 		{
 			dead = true;
 			Agent.Stop();
-			foreach (BoxCollider a in abc){ a.enabled = false; }
+			foreach (BoxCollider a in colliders){ a.enabled = false; }
 			GetComponent<bl_MiniMapItem>().enabled=false;
 			GameConstants.EnemyCount+=1;
 			anim.Play("death");
