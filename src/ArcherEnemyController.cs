@@ -66,7 +66,7 @@ public class ArcherEnemyController : MonoBehaviour {
 			alive = false;
 			alert = false;
 			source.PlayOneShot(died);
-			(gameObject).AddComponent<Rigidbody>();	//a basic rigidbody so the body falls
+			gameObject.AddComponent<Rigidbody>();	//a basic rigidbody so the body falls
 			GetComponent<Rigidbody>().mass = 10;
 			GetComponent<Rigidbody>().useGravity = true;
 		}
@@ -105,7 +105,7 @@ public class ArcherEnemyController : MonoBehaviour {
 	void Shoot(){
 		if(alive == true){
 			animator.SetTrigger("Shoot");
-			GameObject arrow = (GameObject)Instantiate(arrows);
+			GameObject arrow = Instantiate(arrows);
 			arrow.transform.position = ejectionPoint.position;
 			arrow.transform.LookAt(target);
 			// Impulse of 15 along the line from the ejection point toward the target.

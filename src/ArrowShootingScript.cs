@@ -78,7 +78,7 @@ public class ArrowShootingScript : MonoBehaviour {
 		yield return new WaitForSeconds(time);
 		ArrowInHand.SetActive(false);
 		Arrows[ind].SetActive(true);
-		Arrows[ind].transform.position = new Vector3(target.transform.position.x,target.transform.position.y,target.transform.position.z);
+		Arrows[ind].transform.position = target.transform.position;
 		Arrows[ind].transform.rotation = target.transform.rotation;
 		Arrows[ind].transform.GetComponent<Rigidbody>().velocity = MainCamera.TransformDirection(new Vector3(0, 0, force));
 		ind++;

@@ -38,7 +38,7 @@ public class _EnemyHealth : MonoBehaviour {
 	}
 	
 		void OnTriggerEnter (Collider c){
-			if ((c.CompareTag("Player") || c.CompareTag("Arrow")) && health && health.fillAmount>0 && !dead && health) {
+			if ((c.CompareTag("Player") || c.CompareTag("Arrow")) && health && health.fillAmount>0 && !dead) {
 				health.fillAmount-=0.2f;
 			}
 		}
