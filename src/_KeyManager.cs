@@ -6,8 +6,8 @@ public class _KeyManager : MonoBehaviour {
 	public GameObject Ledges;
 	public GameObject Enemies;
 	public GameObject Climb;
-	bool appear=true;
-	bool appear2=true;
+	bool keyCanAppear=true;
+	bool bowCanAppear=true;
 	// Use this for initialization
 	void Start () {
 	
@@ -15,28 +15,28 @@ public class _KeyManager : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Each reveal fires once per instance. The key branches share appear, so after one of them
-		// fires, the others are skipped.
-		if(PlayerPrefs.GetInt("level")==0 && GameConstants.EnemyCount==1 &&appear){
+		// Each reveal fires once per instance. The key branches share keyCanAppear, so after one
+		// of them fires, the others are skipped.
+		if(PlayerPrefs.GetInt("level")==0 && GameConstants.EnemyCount==1 &&keyCanAppear){
 			Lev1key.SetActive(true);
-			appear=false;
+			keyCanAppear=false;
 		}
-		else if(PlayerPrefs.GetInt("level")==0 && GameConstants.EnemyCount==3 &&appear2){
+		else if(PlayerPrefs.GetInt("level")==0 && GameConstants.EnemyCount==3 &&bowCanAppear){
 			Bow.SetActive(true);
-			appear2=false;
+			bowCanAppear=false;
 		}
-		else if(GameConstants.EnemyCount==4 && PlayerPrefs.GetInt("level")==2 &&appear){
+		else if(GameConstants.EnemyCount==4 && PlayerPrefs.GetInt("level")==2 &&keyCanAppear){
 			Lev1key.SetActive(true);
 			Bow.SetActive(true);
-			appear=false;
+			keyCanAppear=false;
 		}
-		else if(GameConstants.EnemyCount==11 &&appear){
+		else if(GameConstants.EnemyCount==11 &&keyCanAppear){
 			Lev1key.SetActive(true);
-			appear=false;
+			keyCanAppear=false;
 		}
-		else if(GameConstants.EnemyCount==5 && PlayerPrefs.GetInt("level")==5 &&appear){
+		else if(GameConstants.EnemyCount==5 && PlayerPrefs.GetInt("level")==5 &&keyCanAppear){
 			Lev1key.SetActive(true);
-			appear=false;
+			keyCanAppear=false;
 		}
 
 		else if(PlayerPrefs.GetInt ("level")==6 && GameConstants.B1 &&GameConstants.B2){
